@@ -1,0 +1,8 @@
+namespace CalreRel
+{
+    public struct TriggersOnGamePad
+    {
+        public float Left;
+        public float Right;
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using XNACS1Lib;
+using Microsoft.Xna.Framework;
+
+namespace CalreRel
+{
+    public class PsychPatient : Hero
+    {
+        private static int charID = 3;
+
+        public PsychPatient(Vector2 center, WorldParams.PlayerID playerID) : base(center, WorldParams.indexedCharBuilds[charID, 0], WorldParams.indexedCharBuilds[charID, 1], WorldParams.indexedCharBuilds[charID, 2],
+            WorldParams.indexedCharBuilds[charID, 3], WorldParams.indexedCharBuilds[charID, 4], WorldParams.indexedCharBuilds[charID, 5], WorldParams.indexedCharBuilds[charID, 6], WorldParams.indexedCharBuilds[charID, 7],
+            playerID, WorldParams.indexedSpriteSheets[(int)playerID, charID], WorldParams.indexedSpriteTickRates[charID]) //invoke base constructor
+        {
+            cooldown = 360;
+            cooldownBar.UpdateTimer(cooldown);
+        }
+
+        public override WorldParams.CharacterID CharID
+        {
+            get
+            {
+                return WorldParams.CharacterID.PsychPatient;
+            }
+        }
+        public override Ability UseAbility(List<Wall> walls)
+        {
+            float itemWidth = ForceField.TrapWidth;
+            float itemHeight = ForceField.TrapHeight;
+            var u = AbilityHelper.EnoughRoomFront(walls, this, itemWidth);
+            if (u && offCooldown)
+            {
+                ForceField b = null;
+                switch (GetFacing) {
+                    case HeroDirection.walkRight:
+                    case HeroDirection.idleRight:
+                        b = new ForceField(new Vector2(CenterX + Radius + itemWidth / 2 + 1, CenterY - Radius + itemHeight), player);
+                        XNACS1Base.PlayACue("itemSpawn");
+                        StartCooldown();
+                        return b;
+                    default:
+                        b = new ForceField(new Vector2(CenterX - Radius - itemWidth / 2 - 1, CenterY - Radius + itemHeight), player);
+                        XNACS1Base.PlayACue("itemSpawn");
+                        StartCooldown();
+                        return b;
+                }                
+            }
+            return null;
+        }
+    }
+}
