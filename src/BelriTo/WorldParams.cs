@@ -28,8 +28,8 @@ namespace CalreRel
         public static int Transition { get { return transitionDelay; } }
 
         public static string MinotaurLock { get { return "1100 00010101 011111011100 "; } }
-        public static string PanzerLock { get { return "0101 000001000 011110011001 "; } }
-        public static string ZeusLock { get { return "0100 000000010 011111011010 "; } }
+        public static string PanzerLock { get { return "0101 00001000 011110011001 "; } }
+        public static string ZeusLock { get { return "0100 00000010 011111011010 "; } }
         public static Pair<int, int> MinoIndexes { get { return new Pair<int, int>(1, 7); } }
         public static Pair<int, int> PanzerIndexes { get { return new Pair<int, int>(1, 6); } }
         public static Pair<int, int> ZeusIndexes { get { return new Pair<int, int>(0, 7); } }

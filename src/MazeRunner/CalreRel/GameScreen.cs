@@ -334,12 +334,12 @@ namespace CalreRel
                     switch (usedAbilities[n].Type)
                     {
                         case AbilityTypes.moveable:
-                            maze.WrapBounds(usedAbilities[n]);
+                            maze.WrapBounds((Wall)usedAbilities[n]);
                             break;
 
                         case AbilityTypes.sticky:
                         case AbilityTypes.slick:
-                            maze.WrapBounds(usedAbilities[n]);
+                            maze.WrapBounds((Wall)usedAbilities[n]);
                             break;
                     }
                 }
