@@ -96,21 +96,23 @@ namespace CalreRel.Tests
             Func<Hero, Vector2> under = hero => hero.Center - new Vector2(0, hero.Radius / 2);
             Hero owner = new Armadillo(new Vector2(40, 30), WorldParams.PlayerID.redPlayer);
 
-            Hero slowed = other(), oiled = other(), stunned = other();
+            Hero slowed = other(), oiled = other(), netted = other(), buried = other();
             Assert.Equal(Hero.HeroState.slowed, Meet(slowed, new TarTrap(under(slowed), WorldParams.PlayerID.redPlayer)));
             Assert.Equal(Hero.HeroState.oiled, Meet(oiled, new OilSlick(under(oiled), WorldParams.PlayerID.redPlayer)));
-            Assert.Equal(Hero.HeroState.stunned, Meet(stunned, new Net(under(stunned), WorldParams.PlayerID.redPlayer)));
+            Assert.Equal(Hero.HeroState.stunned, Meet(netted, new Net(under(netted), WorldParams.PlayerID.redPlayer)));
+            Assert.Equal(Hero.HeroState.stunned, Meet(buried, new CaveIn(under(buried), WorldParams.PlayerID.redPlayer)));
 
             Assert.Equal(Hero.HeroState.normal, Meet(owner, new TarTrap(under(owner), WorldParams.PlayerID.redPlayer)));
             Assert.Equal(Hero.HeroState.normal, Meet(owner, new OilSlick(under(owner), WorldParams.PlayerID.redPlayer)));
             Assert.Equal(Hero.HeroState.normal, Meet(owner, new CaveIn(under(owner), WorldParams.PlayerID.redPlayer)));
+            Assert.Equal(Hero.HeroState.normal, Meet(owner, new Net(under(owner), WorldParams.PlayerID.redPlayer)));
         }
 
         [Fact]
         public void AMoveableWallBlocksAHeroAndIsPushed()
         {
-            Hero hero = new Bulldozer(new Vector2(40, 30), WorldParams.PlayerID.redPlayer);
-            DebrisPile pile = new DebrisPile(new Vector2(hero.CenterX + hero.Radius + DebrisPile.TrapWidth / 2 - 0.1f, hero.CenterY - 0.1f));
+            Hero hero = new Snowman(new Vector2(40, 30), WorldParams.PlayerID.redPlayer);
+            Icewall pile = new Icewall(new Vector2(hero.CenterX + hero.Radius + Icewall.TrapWidth / 2 - 0.1f, hero.CenterY - 0.1f));
             hero.Velocity = new Vector2(1, 0);
 
             Assert.Equal(Hero.HeroState.normal, Meet(hero, pile));
