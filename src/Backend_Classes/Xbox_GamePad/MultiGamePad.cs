@@ -16,6 +16,7 @@ namespace CalreRel
         public ThumbSticksOnGamePad ThumbSticks;
         private AllButtonsOnGamePad buttons;
         private AllButtonsOnGamePad oldButtons;
+
         public MultiGamePad(int player)
         {
         }
