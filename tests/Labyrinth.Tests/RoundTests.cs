@@ -15,10 +15,15 @@ namespace CalreRel.Tests
             SetNumPlayers(2);
             GameScreen game = new GameScreen(2, 3);
             WorldParams.CharacterID[] ids = { WorldParams.CharacterID.CoalMiner, WorldParams.CharacterID.Snowman };
-            game.BuildWorld(ids, 6);
+            List<Hero> heroes = null;
+            for (int round = 0; round < 40; round++)
+            {
+                game.BuildWorld(ids, 6);
+                heroes = Field<List<Hero>>(game, "heroSet");
+                Assert.DoesNotContain(Field<List<Collectible>>(game, "flagSet"), flag => heroes.Any(hero => hero.Collided(flag)));
+            }
 
             Assert.Equal(66f / 6, Maze2.CellHeight);
-            List<Hero> heroes = Field<List<Hero>>(game, "heroSet");
             Assert.IsType<CoalMiner>(heroes[0]);
             Assert.IsType<Snowman>(heroes[1]);
             List<Collectible> flags = Field<List<Collectible>>(game, "flagSet");

@@ -249,7 +249,8 @@ namespace CalreRel
             List<Pair<int, int>> heroCells = new List<Pair<int, int>>();
             for (int h = 0; h < numHeros; h++)
             {
-                heroCells.Add(maze.GetCell(heroSet[h].Center));
+                Pair<int, int> heroCell = maze.GetCell(heroSet[h].Center); // counts the maze's border row and column
+                heroCells.Add(new Pair<int, int>(heroCell.First - 1, heroCell.Second - 1));
             }
 
             for (int n = 0; n < flagsToSpawn; n++)
@@ -360,7 +361,8 @@ namespace CalreRel
                 List<Pair<int, int>> heroCells = new List<Pair<int, int>>();
                 for (int h = 0; h < numHeros; h++)
                 {
-                    heroCells.Add(maze.GetCell(heroSet[h].Center));
+                    Pair<int, int> heroCell = maze.GetCell(heroSet[h].Center); // counts the maze's border row and column
+                    heroCells.Add(new Pair<int, int>(heroCell.First - 1, heroCell.Second - 1));
                 }
 
                 // respawn a random amount flags within a range
