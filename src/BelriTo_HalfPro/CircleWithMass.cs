@@ -73,10 +73,10 @@ namespace CalreRel
             switch (status)
             {
                 case BoundCollideStatus.CollideTop: // Top Wall
-                    this.CenterY = XNACS1Base.World.WorldMin.Y + this.Radius;
+                    this.CenterY = XNACS1Base.World.WorldMax.Y - this.Radius;
                     break;
                 case BoundCollideStatus.CollideBottom: // Bottom wall
-                    this.CenterY = XNACS1Base.World.WorldMax.Y - this.Radius;
+                    this.CenterY = XNACS1Base.World.WorldMin.Y + this.Radius;
                     break;
                 case BoundCollideStatus.CollideLeft: // Left wall: DJ might be short and out of view
                     this.CenterX = XNACS1Base.World.WorldMin.X + this.Radius;

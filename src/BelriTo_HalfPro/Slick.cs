@@ -55,6 +55,7 @@ namespace CalreRel
             }
             // Increment Sound
             soundTimer++;
+            oldCenter = this.Center;
             return true;
         }
         public void AbDraw()

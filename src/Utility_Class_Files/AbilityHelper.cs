@@ -11,14 +11,14 @@ namespace CalreRel {
                 case Hero.HeroDirection.idleRight:
                     //Check if any of the walls are behind the character, at the right height and not far from the item being spawned
                     for (int i = 0; i < walls.Count; i++) {
-                        if (walls[i].LeftOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 - hero.Radius)) < itemWidth) {
+                        if (walls[i].LeftOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(hero.CenterX - walls[i].CenterX - (walls[i].Height / 2 + hero.Radius)) < itemWidth) {
                             return false;
                         }
                     }
                     break;
                 default: //Facing left
                     for (int i = 0; i < walls.Count; i++) {
-                        if (walls[i].RightOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 - hero.Radius)) < itemWidth) {
+                        if (walls[i].RightOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 + hero.Radius)) < itemWidth) {
                             return false;
                         }
                     }
@@ -36,7 +36,7 @@ namespace CalreRel {
                     //Check if any of the walls are in front of the character, at the right height and not far from the force field being spawned
                     for (int i = 0; i < walls.Count; i++)
                     {
-                        if (walls[i].RightOf(hero) && hero.CenterY < walls[i].CenterY + walls[i].Width / 2 && hero.CenterY > walls[i].CenterY - walls[i].Width / 2 && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 - hero.Radius)) < itemWidth)
+                        if (walls[i].RightOf(hero) && hero.CenterY < walls[i].CenterY + walls[i].Width / 2 && hero.CenterY > walls[i].CenterY - walls[i].Width / 2 && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 + hero.Radius)) < itemWidth)
                         {
                             return false;
                         }
@@ -45,7 +45,7 @@ namespace CalreRel {
                 default: //Facing left
                     for (int i = 0; i < walls.Count; i++)
                     {
-                        if (walls[i].LeftOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(walls[i].CenterX - hero.CenterX - (walls[i].Height / 2 - hero.Radius)) < itemWidth)
+                        if (walls[i].LeftOf(hero) && hero.CenterY < walls[i].CenterY + (walls[i].Width / 2) && hero.CenterY > walls[i].CenterY - (walls[i].Width / 2) && Math.Abs(hero.CenterX - walls[i].CenterX - (walls[i].Height / 2 + hero.Radius)) < itemWidth)
                         {
                             return false;
                         }

@@ -1,4 +1,5 @@
 using Microsoft.Xna.Framework;
+using XNACS1Lib;
 using Xunit;
 
 namespace CalreRel.Tests
@@ -44,6 +45,17 @@ namespace CalreRel.Tests
             CollisionHandler.Collide(runner, pedestal);
             Assert.Equal(18.7f, runner.CenterX, 3);
             Assert.True(runner.VelocityX < 0);
+        }
+
+        [Fact]
+        public void AHeroLeavingTheWorldIsHeldAtTheEdgeItCrossed()
+        {
+            CircleWithMass high = new CircleWithMass(new Vector2(20, XNACS1Base.World.WorldMax.Y + 3), 1, 0, 1, 1);
+            CircleWithMass low = new CircleWithMass(new Vector2(20, XNACS1Base.World.WorldMin.Y - 3), 1, 0, 1, 1);
+            high.Update();
+            low.Update();
+            Assert.Equal(XNACS1Base.World.WorldMax.Y - 1, high.CenterY, 3);
+            Assert.Equal(XNACS1Base.World.WorldMin.Y + 1, low.CenterY, 3);
         }
 
         [Fact]

@@ -94,6 +94,10 @@ namespace CalreRel.Tests
             Assert.Equal(MenuState.gotoNone, frame(b, none));
             frame(none, none);
             Assert.Equal(MenuState.gotoBack, frame(b, none));
+
+            XNACS1Rectangle secondCursor = Field<List<XNACS1Rectangle>>(menu, "playerOverlays")[1];
+            menu.UpdateNumPlayers(1);
+            Assert.DoesNotContain(secondCursor, Field<List<XNACS1Primitive>>(menu, "drawSet"));
         }
 
         [Fact]

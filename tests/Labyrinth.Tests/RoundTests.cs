@@ -85,6 +85,17 @@ namespace CalreRel.Tests
             Hero hero = new Armadillo(new Vector2(40, 30), WorldParams.PlayerID.redPlayer);
             Wall behind = new Wall(new Vector2(hero.CenterX - hero.Radius - 0.1f, hero.CenterY), 4, 0.2f, 90);
             Assert.Null(hero.UseAbility(new List<Wall> { behind }));
+
+            // A wall (as thick as the hero) whose face is a little nearer than the object is wide, on each side.
+            Func<Hero, float, float, Ability> dropBeside = (dropper, side, gap) => dropper.UseAbility(new List<Wall> {
+                new Wall(new Vector2(dropper.CenterX + side * (2 * dropper.Radius + gap), dropper.CenterY), 4, 2 * dropper.Radius, 90) });
+            Func<Hero, Hero> facingLeft = runner => { runner.Velocity = new Vector2(-5, 0); runner.Update(0); return runner; };
+            Hero digger = new CoalMiner(new Vector2(40, 30), WorldParams.PlayerID.redPlayer);
+            Assert.Null(dropBeside(hero, -1, DilloBusiness.TrapWidth - hero.Radius));
+            Assert.Null(dropBeside(digger, 1, CaveIn.TrapWidth - digger.Radius));
+            Assert.Null(dropBeside(facingLeft(hero), 1, DilloBusiness.TrapWidth - hero.Radius));
+            Assert.Null(dropBeside(facingLeft(digger), -1, CaveIn.TrapWidth - digger.Radius));
+            Assert.NotNull(dropBeside(digger, -1, CaveIn.TrapWidth + 1));
         }
 
         private static Hero.HeroState Meet(Hero hero, Ability trap)

@@ -137,6 +137,7 @@ namespace CalreRel {
                     for (int i = playerCursors.Count -1 ; i >= numHeros; i--) {
                         playerCursors.RemoveAt(i);
 
+                        drawSet.Remove(playerOverlays[i]);
                         playerOverlays[i].RemoveFromAutoDrawSet();
                         playerOverlays.RemoveAt(i);
 
