@@ -6,7 +6,7 @@ namespace CalreRel
 {
     public class Menace : Hero
     {
-        private static int charID = 1;
+        private static int charID = (int)WorldParams.CharacterID.Menace;
 
         public Menace(Vector2 center, WorldParams.PlayerID playerID) : 
             base(center, WorldParams.indexedCharBuilds[Menace.charID, 0],

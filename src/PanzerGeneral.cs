@@ -5,7 +5,7 @@ using XNACS1Lib;
 namespace CalreRel {
     class PanzerGeneral : Hero {
 
-        private static int charID = 13;
+        private static int charID = (int)WorldParams.CharacterID.PanzerGeneral;
         public PanzerGeneral(Vector2 center, WorldParams.PlayerID playerID)
             : base(center,
             WorldParams.indexedCharBuilds[charID, 0],

@@ -58,7 +58,7 @@ namespace CalreRel {
         }
 
 
-        private static int charID = 5;
+        private static int charID = (int)WorldParams.CharacterID.Seahorse;
 
     }
 }

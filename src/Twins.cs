@@ -6,7 +6,7 @@ namespace CalreRel
 {
     class Twins : Hero
     {
-        private static int charID = 9;
+        private static int charID = (int)WorldParams.CharacterID.Twins;
         public Twins(Vector2 center, WorldParams.PlayerID playerID)
             : base(center, WorldParams.indexedCharBuilds[Twins.charID, 0],
             WorldParams.indexedCharBuilds[Twins.charID, 1], WorldParams.indexedCharBuilds[Twins.charID, 2],

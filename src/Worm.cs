@@ -6,7 +6,7 @@ namespace CalreRel
 {
     public class Worm : Hero
     {
-        static int charID = 6;
+        static int charID = (int)WorldParams.CharacterID.Worm;
 
         public Worm(Vector2 center, WorldParams.PlayerID playerID)
             : base(center, WorldParams.indexedCharBuilds[charID, 0], WorldParams.indexedCharBuilds[charID, 1],

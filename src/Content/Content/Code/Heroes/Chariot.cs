@@ -5,7 +5,7 @@ using XNACS1Lib;
 
 namespace CalreRel{
     public class Chariot:Hero{
-        static int charID = 7;
+        static int charID = (int)WorldParams.CharacterID.Chariot;
 
         public Chariot(Vector2 center, WorldParams.PlayerID playerID):base (center,WorldParams.indexedCharBuilds[charID,0],WorldParams.indexedCharBuilds[charID,1],WorldParams.indexedCharBuilds[charID,2],
             WorldParams.indexedCharBuilds[charID,3],WorldParams.indexedCharBuilds[charID,4],WorldParams.indexedCharBuilds[charID,5],WorldParams.indexedCharBuilds[charID,6],WorldParams.indexedCharBuilds[charID,7],

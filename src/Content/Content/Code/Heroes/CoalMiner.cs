@@ -6,7 +6,7 @@ namespace CalreRel
 {
     public class CoalMiner : Hero
     {
-        private static int charID = 8;
+        private static int charID = (int)WorldParams.CharacterID.CoalMiner;
 
         public CoalMiner(Vector2 center, WorldParams.PlayerID playerID) : base(center, WorldParams.indexedCharBuilds[charID, 0], WorldParams.indexedCharBuilds[charID, 1], WorldParams.indexedCharBuilds[charID, 2],
             WorldParams.indexedCharBuilds[charID, 3], WorldParams.indexedCharBuilds[charID, 4], WorldParams.indexedCharBuilds[charID, 5], WorldParams.indexedCharBuilds[charID, 6], WorldParams.indexedCharBuilds[charID, 7],

@@ -4,7 +4,7 @@ using XNACS1Lib;
 
 namespace CalreRel {
     public class Snowman : Hero {
-        static int charID = 4;
+        static int charID = (int)WorldParams.CharacterID.Snowman;
 
         public Snowman(Vector2 center, WorldParams.PlayerID playerID) : base(center,
         WorldParams.indexedCharBuilds[charID, 0],
