@@ -285,7 +285,7 @@ namespace CalreRel
         {
             Velocity = Vector2.Zero;
             score = 0;
-            this.Center = (Vector2)startingCenter;
+            this.Center = startingCenter;
             this.FrontDirection = normFront;
             // Reset timers
             cooldownBar.Reset();

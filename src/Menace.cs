@@ -18,7 +18,7 @@ namespace CalreRel
         {
             // Set cooldown into larger unit.
             this.cooldown = 120; // 2 sec.
-            cooldownBar.UpdateTimer((int)cooldown);
+            cooldownBar.UpdateTimer(cooldown);
         }
 
         #region Override Properties
@@ -31,7 +31,7 @@ namespace CalreRel
         public override Ability UseAbility(List<Wall> walls)
         {
             float w = BanannaPeel.TrapWidth, h = BanannaPeel.TrapHeight;
-            bool roomFlag = AbilityHelper.EnoughRoomFront(walls, this, (float)w);
+            bool roomFlag = AbilityHelper.EnoughRoomFront(walls, this, w);
             if (roomFlag && offCooldown)
             {
                 BanannaPeel slick = null;

@@ -104,7 +104,7 @@ namespace CalreRel
         }
         bool Ability.Collided(Ability other)
         {
-            return ((XNACS1Primitive)(object)other).Collided(this);
+            return ((XNACS1Primitive)other).Collided(this);
         }
         #endregion
         #region Properties

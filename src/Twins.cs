@@ -17,7 +17,7 @@ namespace CalreRel
         {
             // Set cooldown into larger unit.
             this.cooldown = 160;
-            cooldownBar.UpdateTimer((int)cooldown);
+            cooldownBar.UpdateTimer(cooldown);
         }
         #region Override Properties
         public override WorldParams.CharacterID CharID
@@ -29,7 +29,7 @@ namespace CalreRel
         public override Ability UseAbility(List<Wall> walls)
         {
             float w = OilSlick.TrapWidth, h = OilSlick.TrapHeight;
-            bool roomFlag = AbilityHelper.EnoughRoomBack(walls, this, (float)w);
+            bool roomFlag = AbilityHelper.EnoughRoomBack(walls, this, w);
             if (roomFlag && offCooldown)
             {
                 OilSlick slick = null;

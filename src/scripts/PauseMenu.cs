@@ -27,7 +27,7 @@ namespace CalreRel
             temp.RemoveFromAutoDrawSet();
             activePlayerLabel = temp;
             drawSet.Add(temp);
-            transition = (int)(WorldParams.Transition / 2);
+            transition = WorldParams.Transition / 2;
     
         }
 
@@ -38,13 +38,13 @@ namespace CalreRel
                 activePlayerLabel.Label = "Awaiting Input from... Player " + (activePlayer + 1);
                 if (gamePad.ButtonAClicked())
                 {
-                    transition = (int)(WorldParams.Transition / 2);
+                    transition = WorldParams.Transition / 2;
                     activePlayerLabel.Label = "Awaiting input from...";
                     return MenuState.gotoQuit;
                 }
                 else if(gamePad.ButtonBClicked())
                 {
-                    transition = (int)(WorldParams.Transition / 2);
+                    transition = WorldParams.Transition / 2;
                     activePlayerLabel.Label = "Awaiting input from...";
                     return MenuState.gotoGame;
                 }

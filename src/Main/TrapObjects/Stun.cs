@@ -120,7 +120,7 @@ namespace CalreRel
         /// <returns>True if there is a collision</returns>
         bool Ability.Collided(Ability other)
         {
-            return ((XNACS1Primitive)(object)other).Collided(this);
+            return ((XNACS1Primitive)other).Collided(this);
         }
 
         /// <summary>
