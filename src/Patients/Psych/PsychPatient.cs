@@ -27,22 +27,22 @@ namespace CalreRel
         {
             float itemWidth = ForceField.TrapWidth;
             float itemHeight = ForceField.TrapHeight;
-            var u = AbilityHelper.EnoughRoomFront(walls, this, itemWidth);
-            if (u && offCooldown)
+            bool enoughSpace = AbilityHelper.EnoughRoomFront(walls, this, itemWidth);
+            if (enoughSpace && offCooldown)
             {
-                ForceField b = null;
+                ForceField forceField = null;
                 switch (GetFacing) {
                     case HeroDirection.walkRight:
                     case HeroDirection.idleRight:
-                        b = new ForceField(new Vector2(CenterX + Radius + itemWidth / 2 + 1, CenterY - Radius + itemHeight), player);
+                        forceField = new ForceField(new Vector2(CenterX + Radius + itemWidth / 2 + 1, CenterY - Radius + itemHeight), player);
                         XNACS1Base.PlayACue("itemSpawn");
                         StartCooldown();
-                        return b;
+                        return forceField;
                     default:
-                        b = new ForceField(new Vector2(CenterX - Radius - itemWidth / 2 - 1, CenterY - Radius + itemHeight), player);
+                        forceField = new ForceField(new Vector2(CenterX - Radius - itemWidth / 2 - 1, CenterY - Radius + itemHeight), player);
                         XNACS1Base.PlayACue("itemSpawn");
                         StartCooldown();
-                        return b;
+                        return forceField;
                 }                
             }
             return null;

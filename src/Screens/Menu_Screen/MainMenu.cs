@@ -29,10 +29,10 @@ namespace CalreRel
             this.activeIndex = 0;
 
             // Background Object Setup
-            XNACS1Rectangle b = new XNACS1Rectangle(new Vector2(64.0f, 36.0f), 128.0f, 72.0f);
-            b.Texture = "MenuTextures\\Shared\\SandBackground";
-            b.RemoveFromAutoDrawSet();
-            this.drawSet.Add(b);
+            XNACS1Rectangle background = new XNACS1Rectangle(new Vector2(64.0f, 36.0f), 128.0f, 72.0f);
+            background.Texture = "MenuTextures\\Shared\\SandBackground";
+            background.RemoveFromAutoDrawSet();
+            this.drawSet.Add(background);
 
             // Menu Title Setup
             XNACS1Rectangle title = new XNACS1Rectangle(new Vector2(64.0f, 62.0f), 72.0f, 12.0f);

@@ -27,17 +27,17 @@ namespace CalreRel{
 
             bool canAbility = AbilityHelper.EnoughRoomFront(walls, this, itemH);
             if (canAbility && offCooldown) {
-                Net i = null;
+                Net net = null;
                 if (GetFacing == HeroDirection.walkRight || GetFacing == HeroDirection.idleRight) {
-                    i = new Net(new Vector2((CenterX) + (this.Radius + (itemW) / 2 + 1), (CenterY - this.Radius + itemH)), this.player);
+                    net = new Net(new Vector2((CenterX) + (this.Radius + (itemW) / 2 + 1), (CenterY - this.Radius + itemH)), this.player);
                     XNACS1Base.PlayACue("itemSpawn");
                     this.StartCooldown();
-                    return i;
+                    return net;
                 } else {
-                    i = new Net(new Vector2((CenterX) - (this.Radius + (itemW / 2 + 1)), (CenterY - this.Radius + itemH)), this.player);
+                    net = new Net(new Vector2((CenterX) - (this.Radius + (itemW / 2 + 1)), (CenterY - this.Radius + itemH)), this.player);
                     XNACS1Base.PlayACue("itemSpawn");
                     this.StartCooldown();
-                    return i;
+                    return net;
                 }
             } else {
                 return null;

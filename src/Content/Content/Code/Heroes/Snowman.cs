@@ -39,17 +39,17 @@ namespace CalreRel {
 
             bool canAbility = AbilityHelper.EnoughRoomFront(walls, this, itemH);
             if (canAbility && offCooldown) {
-                Icewall i = null;
+                Icewall icewall = null;
                 if (GetFacing == HeroDirection.walkRight || GetFacing == HeroDirection.idleRight) {
-                    i = new Icewall(new Vector2((CenterX) + (this.Radius + (itemW) / 2 + 1), (CenterY - this.Radius + itemH)));
+                    icewall = new Icewall(new Vector2((CenterX) + (this.Radius + (itemW) / 2 + 1), (CenterY - this.Radius + itemH)));
                     XNACS1Base.PlayACue("itemSpawn");
                     this.StartCooldown();
-                    return i;
+                    return icewall;
                 } else {
-                    i = new Icewall(new Vector2((CenterX) - (this.Radius + (itemW / 2 + 1)), (CenterY - this.Radius + itemH)));
+                    icewall = new Icewall(new Vector2((CenterX) - (this.Radius + (itemW / 2 + 1)), (CenterY - this.Radius + itemH)));
                     XNACS1Base.PlayACue("itemSpawn");
                     this.StartCooldown();
-                    return i;
+                    return icewall;
                 }
             } else {
                 return null;
