@@ -68,7 +68,7 @@ namespace CalreRel
         /// <returns>True if successful</returns>
         public virtual bool Update()
         {
-            // Check if DJ succeeded in leaving the world
+            // Check if the object succeeded in leaving the world
             BoundCollideStatus status = XNACS1Base.World.ClampAtWorldBound(this);
             switch (status)
             {
@@ -78,10 +78,10 @@ namespace CalreRel
                 case BoundCollideStatus.CollideBottom: // Bottom wall
                     this.CenterY = XNACS1Base.World.WorldMin.Y + this.Radius;
                     break;
-                case BoundCollideStatus.CollideLeft: // Left wall: DJ might be short and out of view
+                case BoundCollideStatus.CollideLeft: // Left wall: the object might be short and out of view
                     this.CenterX = XNACS1Base.World.WorldMin.X + this.Radius;
                     break;
-                case BoundCollideStatus.CollideRight: // Right wall: DJ might be short and out of view
+                case BoundCollideStatus.CollideRight: // Right wall: the object might be short and out of view
                     this.CenterX = XNACS1Base.World.WorldMax.X - this.Radius;
                     break;
             }

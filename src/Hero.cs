@@ -24,7 +24,7 @@ namespace CalreRel
         private int tickRate = 8;
         #endregion
         #region Fields
-        // Primary state of this DJ
+        // Primary state of this hero
         private HeroState state;
         // What direction she's facing
         private HeroDirection direction; // changes in update
@@ -164,7 +164,7 @@ namespace CalreRel
             }
         }
         /// <summary>
-        /// Updates the DJ object based on her current velocity and the clock
+        /// Updates the hero object based on her current velocity and the clock
         /// </summary>
         public virtual void Update(float delta)
         {

@@ -77,7 +77,7 @@ namespace CalreRel
             }
             if (other.Collided(this))
             { // Trapped
-                // The frictionless nature of DJ causes her to slide past this.
+                // The frictionless nature of the hero causes her to slide past this.
                 other.JumpAbility = false;
                 // Reset her slow timer if not already slowed.
                 other.ResetEventCounter();
