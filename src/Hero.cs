@@ -328,7 +328,7 @@ namespace CalreRel
             this.Color = newColor;
         }
         /// <summary>
-        /// Alters current Heroe's score by then given amount
+        /// Alters current hero's score by the given amount
         /// </summary>
         /// <param name="add">Amount to increment or decrement current score by</param>
         public void AlterScore(int add)

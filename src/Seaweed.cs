@@ -5,7 +5,7 @@ namespace CalreRel
 {
     class Seaweed : Sticky
     {
-        #region Static properties. 16x objectsxobjScale
+        #region Static properties
         public static float TrapWidth
         {
             get { return Maze2.CellWidth * 0.75f; }
