@@ -87,6 +87,7 @@ namespace CalreRel
 			List<Pair<int, int>> floors = new List<Pair<int,int>>(); // This holds the begin and end points of pedestals that need floors built between them
 			for(int i = 0; i< rows-2; i++) //We do rows -2 because we will handle the top floor seperately
 			{
+				Array.Clear(selected, 0, selected.Length); // Holes from the row below must not be checked against this row's
 				for(int j = 0; j < selected.Length; j++) // Populates all floor holes for the floor above the current row
 				{
 					selected[j] = 0;
@@ -105,7 +106,7 @@ namespace CalreRel
 					int rand = potCells[ XNACS1Lib.XNACS1Base.RandomInt(0, potCells.Count)]; //selects a random index from the available cells
 					potCells.Remove(rand);
 					bool isGood = ValidateFloorChoice(rand, ref selected);
-					while (!isGood)
+					while (!isGood && potCells.Count > 0)
 					{ //This continues to randomly choose until a valid random is found;
 						rand = potCells[ XNACS1Lib.XNACS1Base.RandomInt(0, potCells.Count)]; //selects a random index from the available cells
 						potCells.Remove(rand);
@@ -117,7 +118,7 @@ namespace CalreRel
 							// we simply want to know to skip this row here since it is full
 						}
 					}
-					selected[j] = rand;
+					selected[j] = isGood ? rand : 0;
 				}
 				Sort (ref selected); //sorts in ascending order
 				for(int j = 0; j < selected.Length; j++) // Populates all floor holes for the floor above the current row

@@ -335,10 +335,10 @@ namespace CalreRel {
             for (int i = 0; i < code.Count; i++) {
                 for (int j = 0; j < code[i].Count; j++) {
                     if (new Pair<int, int>(i, j).Equals(activeCodeIndex)) {
-                        code[i][j].First.LabelColor = Color_Selected;
+                        code[i][j].First.LabelColor = Color_AltSelected;
                     }
                     else {
-                        code[i][j].First.LabelColor = Color_Deselected;
+                        code[i][j].First.LabelColor = Color_AltDeselected;
                     }
                     code[i][j].First.Label = "" + XNACS1Base.RandomInt(0, 2);
                 }

@@ -641,7 +641,7 @@ namespace CalreRel
                 dirAngleHeroPerp = 0;
             }
 
-            c.Velocity = dirAngleHeroPerp * wallFrontDirection * (1 - w.Friction + c.Friction) 
+            c.Velocity = dirAngleHeroPerp * wallFrontDirection * (1 - (w.Friction + c.Friction)) 
                 + dirAngleHeroTrans * directionToHero * (w.Elasticity * c.Elasticity);
 
             

@@ -63,8 +63,11 @@ namespace CalreRel.Tests
         {
             CircleWithMass onTar = new CircleWithMass(new Vector2(20, 10.4f), 1, 0.15f, 1, 1);
             CircleWithMass onOil = new CircleWithMass(new Vector2(20, 10.4f), 1, 0.15f, 1, 1);
-            onTar.Velocity = onOil.Velocity = new Vector2(0.5f, 0);
+            CircleWithMass smoothOnTar = new CircleWithMass(new Vector2(20, 10.4f), 1, 0, 1, 1);
+            onTar.Velocity = onOil.Velocity = smoothOnTar.Velocity = new Vector2(0.5f, 0);
             CollisionHandler.Collide(onTar, new TarTrap(new Vector2(20, 10), WorldParams.PlayerID.redPlayer));
+            CollisionHandler.Collide(smoothOnTar, new TarTrap(new Vector2(20, 10), WorldParams.PlayerID.redPlayer));
+            Assert.True(onTar.VelocityX < smoothOnTar.VelocityX);
             CollisionHandler.Collide(onOil, new OilSlick(new Vector2(20, 10), WorldParams.PlayerID.redPlayer));
             Assert.True(onTar.VelocityX < 0.5f);
             Assert.Equal(0.5f, onOil.VelocityX, 3);

@@ -43,6 +43,31 @@ namespace CalreRel.Tests
         }
 
         [Fact]
+        public void EachRowTakesAsManyHolesAsItHasRoomFor()
+        {
+            for (int run = 0; run < 100; run++)
+            {
+                maze.GenerateMaze(6);
+                List<List<MazeCell2>> cells = Field<List<List<MazeCell2>>>(maze, "cells");
+                int cols = cells[0].Count;
+                int perRow = (int)(cols * Field<float>(maze, "floorRemoval"));
+                for (int row = 0; row < cells.Count - 2; row++)
+                {
+                    List<int> holes = Holes(cells[row]);
+                    IEnumerable<int> spacedFree = Enumerable.Range(2, cols - 4)
+                        .Where(col => cells[row][col].South != null && (row != cells.Count - 3 || cells[row + 1][col].North != null))
+                        .Where(col => holes.All(hole => System.Math.Abs(hole - col) > 1));
+                    Assert.True(holes.Count == perRow || !spacedFree.Any());
+                }
+            }
+
+            // A wide maze of three rows: a row whose only candidate is already taken gets no further hole
+            Maze2 wide = new Maze2(new XNACS1Rectangle(new Vector2(64, 36), 75, 30));
+            for (int run = 0; run < 20; run++)
+                wide.GenerateMaze(3);
+        }
+
+        [Fact]
         public void CellsAreFoundFromPositionsInsideTheMazeOnly()
         {
             maze.GenerateMaze(8);

@@ -111,10 +111,19 @@ namespace CalreRel.Tests
             Hold(pad, update, WorldParams.Throttle + 1, Keys.D);
             Hold(pad, update, WorldParams.Throttle + 1, Keys.S);
             Hold(pad, update, WorldParams.Throttle + 1, Keys.A);
+            Click(pad, Keys.Space);
+            update();
             Click(pad, Keys.E);
             Assert.Equal(MenuState.gotoBack, update());
             Assert.Equal(10, rows);
             Assert.Equal(3, rounds);
+
+            // Back in normal mode, the code digits are dimmed as on a fresh screen
+            List<List<Pair<XNACS1Rectangle, int>>> fresh = Field<List<List<Pair<XNACS1Rectangle, int>>>>(new OptionsScreen(), "code");
+            List<List<Pair<XNACS1Rectangle, int>>> code = Field<List<List<Pair<XNACS1Rectangle, int>>>>(options, "code");
+            for (int i = 0; i < code.Count; i++)
+                for (int j = 0; j < code[i].Count; j++)
+                    Assert.Equal(fresh[i][j].First.LabelColor, code[i][j].First.LabelColor);
         }
 
         [Fact]
