@@ -90,7 +90,6 @@ namespace CalreRel
 				Array.Clear(selected, 0, selected.Length); // Holes from the row below must not be checked against this row's
 				for(int j = 0; j < selected.Length; j++) // Populates all floor holes for the floor above the current row
 				{
-					selected[j] = 0;
 					List<int> potCells = new List<int>(); // Contains all possible cell indicies to select from + any already selected for this instance 
 					int index;
 					for (index = 2; index < cols-2; index++)
